@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty Update kept as a component placeholder.
+/// </summary>
+public class csAnimationPlay : MonoBehaviour
+{
+	void Update()
+	{
+	}
+}

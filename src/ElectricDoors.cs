@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Entering this trigger with the tag checked below kills the player outright.
+/// The player entering this trigger is killed outright.
 /// </summary>
 public class ElectricDoors : MonoBehaviour
 {
@@ -9,7 +9,7 @@ public class ElectricDoors : MonoBehaviour
     public HDK_PlayerHealth _playerHealthObj;
     private void OnTriggerEnter(Collider other)
     {
-        if (other.gameObject.tag == "player")
+        if (other.gameObject.tag == "Player")
         {
             _playerHealthObj.Die();
         }

@@ -30,8 +30,8 @@ public class PlaceItem : MonoBehaviour
 
     public void BuyandSpawnItem()
     {
-        // Strictly greater, so coins exactly equal to the price are not enough and open the store.
-        if(Constants.Coins > itemPrice)
+        // Coins equal to the price are enough; fewer open the store.
+        if(Constants.Coins >= itemPrice)
         {
             Constants.Coins -= itemPrice;
             spawnedItem = Instantiate(itemToPlace, this.transform.position, Quaternion.Euler(itemToPlace.GetComponent<item>().rotation));

@@ -27,9 +27,9 @@ public class SpawnManager : MonoBehaviour
         while(true)
         {
             
-            // Division binds first, so this is spawnTime / paperCount + factor; e.g. 60 / 3 + 2 =
-            // 22 seconds, giving a range of 19 to 25.
-            float newSpawnTime = spawnTime / paper.paperCount + 1 * factoreOfDecreaseSpawnTime;
+            // Each paper picked up shortens the wait: spawnTime / (papers + 1) * factor; e.g.
+            // 60 / (2 + 1) * 1 = 20 seconds, giving a range of 17 to 23.
+            float newSpawnTime = spawnTime / (paper.paperCount + 1) * factoreOfDecreaseSpawnTime;
 
             spawnTimeRange = new Vector2(newSpawnTime - 3, newSpawnTime + 3) ;
 

@@ -45,4 +45,41 @@ public class ShopTests : SceneTest
         LevelScene.Build();
         Assert.Empty(Object.FindObjectsOfType<item>());
     }
+
+    [Fact]
+    public void BuyingTakesTheExactPriceOrOpensTheStore()
+    {
+        LevelScene scene = LevelScene.Build();
+        GameObject store = new GameObject("Store");
+        store.SetActive(false);
+        Make<UI_Managger>(("Store", store));
+        Constants.Coins = 10;
+        PlaceItem placer = Placer(new Vector3(3f, 0f, 4f));
+        placer.SetItemToPlace(scene.itemHolder.Items[0], false, 10);
+
+        placer.BuyandSpawnItem();
+        Assert.Equal(0, Constants.Coins);
+        item bought = Assert.Single(Object.FindObjectsOfType<item>());
+        Near(new Vector3(3f, 0f, 4f), bought.transform.position);
+        Assert.Equal(90f, bought.transform.eulerAngles.y, 3);
+        placer.transform.position = new Vector3(5f, 0f, 5f);
+        Near(new Vector3(5f, 0f, 5f), bought.transform.position);
+        placer.RotateItem(-30f);
+        Assert.Equal(60f, bought.transform.eulerAngles.y, 3);
+        placer.DiscardITem();
+        Assert.False(bought);
+        Assert.True(scene.manager.audio_DestroyITem.isPlaying);
+
+        placer.BuyandSpawnItem();
+        Assert.True(store.activeSelf);
+        Assert.Empty(Object.FindObjectsOfType<item>());
+
+        placer.SetItemToPlace(scene.itemHolder.Items[0], false, 0);
+        placer.BuyandSpawnItem();
+        placer.PlaceItemInEnv();
+        placer.transform.position = new Vector3(9f, 0f, 9f);
+        Near(new Vector3(5f, 0f, 5f), Assert.Single(Object.FindObjectsOfType<item>()).transform.position);
+        Assert.Equal(0, PlayerPrefs.GetInt("itemDataIndex_0_level0PrefabIndex", -1));
+        Assert.True(scene.manager.audio_Placeitem.isPlaying);
+    }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 
 public class HazardTests : SceneTest
@@ -44,5 +45,75 @@ public class HazardTests : SceneTest
         health.gameObject.tag = "Player";
         door.gameObject.SendMessage("OnTriggerEnter", health.gameObject.AddComponent<Collider>());
         Assert.Equal(0f, health.Health);
+    }
+
+    [Fact]
+    public void EnemyChasesAndHurtsThePlayerWhileSeen()
+    {
+        LevelScene scene = LevelScene.Build();
+        NavMeshAgent agent = scene.enemy.GetComponent<NavMeshAgent>();
+        Assert.True(scene.enemy.GetComponent<ParticleSystem>().isPlaying);
+        Near(scene.player.transform.position, agent.destination);
+        Assert.False(agent.isStopped);
+        scene.enemy.GetComponent<MeshRenderer>().isVisible = true;
+        EngineLoop.Run(2.5f);
+        Assert.Equal(96f, scene.health.Health);
+        scene.player.transform.position = scene.enemy.transform.position + new Vector3(1f, 0f, 0f);
+        EngineLoop.Run(1f);
+        Assert.True(agent.isStopped);
+        scene.player.transform.position = Vector3.zero;
+        EngineLoop.Run(1f);
+        Assert.False(agent.isStopped);
+        Near(Vector3.zero, agent.destination);
+
+        HDK_PauseManager.GamePaused = true;
+        EngineLoop.Run(1f);
+        float health = scene.health.Health;
+        EngineLoop.Run(3f);
+        Assert.True(agent.isStopped);
+        Assert.Equal(health, scene.health.Health);
+    }
+
+    [Fact]
+    public void EnemyLeavesAfterTimeUnseenOrWhenThePlayerIsGone()
+    {
+        LevelScene scene = LevelScene.Build();
+        scene.spawner.gameObject.SetActive(false);
+        EngineLoop.Run(20.5f);
+        Assert.True(scene.enemy.gameObject.activeSelf);
+        EngineLoop.Run(1f);
+        Assert.False(scene.enemy.gameObject.activeSelf);
+
+        scene.enemy.gameObject.SetActive(true);
+        Object.Destroy(scene.player);
+        EngineLoop.Run(1.1f);
+        Assert.False(scene.enemy.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void BabyComesAndGoesAndHurtsThePlayerInItsReach()
+    {
+        GameObject baby = new GameObject("Baby");
+        baby.SetActive(false);
+        Make<BabySpawner>(("BabyObj", baby));
+        EngineLoop.Step(0.02f);
+        EngineLoop.Run(6.7f);
+        Assert.True(baby.activeSelf);
+        EngineLoop.Run(0.2f);
+        Assert.False(baby.activeSelf);
+        EngineLoop.Run(14.8f);
+        Assert.False(baby.activeSelf);
+        EngineLoop.Run(0.2f);
+        Assert.True(baby.activeSelf);
+        EngineLoop.Run(6.8f);
+        Assert.False(baby.activeSelf);
+
+        HDK_PlayerHealth health = Make<HDK_PlayerHealth>();
+        babyDamage reach = Make<babyDamage>(("P_HealthObj", health));
+        reach.gameObject.SendMessage("OnTriggerStay", new GameObject("Crate").AddComponent<Collider>());
+        health.gameObject.tag = "Player";
+        reach.gameObject.SendMessage("OnTriggerStay", health.gameObject.AddComponent<Collider>());
+        reach.gameObject.SendMessage("OnTriggerStay", health.gameObject.GetComponent<Collider>());
+        Assert.Equal(98.2f, health.Health, 3);
     }
 }

@@ -30,6 +30,25 @@ public abstract class SceneTest
         return component;
     }
 
+    /// <summary>
+    /// What the action writes to the log.
+    /// </summary>
+    protected static string Logged(System.Action action)
+    {
+        System.IO.TextWriter console = System.Console.Out;
+        System.IO.StringWriter log = new System.IO.StringWriter();
+        System.Console.SetOut(log);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            System.Console.SetOut(console);
+        }
+        return log.ToString();
+    }
+
     protected static void Near(Vector3 expected, Vector3 actual)
     {
         Assert.True(Vector3.Distance(expected, actual) < 0.001f, "expected " + expected + ", got " + actual);

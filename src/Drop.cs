@@ -16,6 +16,11 @@ public class Drop : MonoBehaviour, IDropHandler
     }
    public void OKBtn()
     {
-        Debug.Log(gameObject.GetComponentInChildren<Drag>().ChildId);
+        // An empty slot holds no item, so there is nothing to log.
+        Drag dropped = gameObject.GetComponentInChildren<Drag>();
+        if (dropped != null)
+        {
+            Debug.Log(dropped.ChildId);
+        }
     }
 }

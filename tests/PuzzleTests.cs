@@ -99,6 +99,7 @@ public class PuzzleTests : SceneTest
         Near(slots[2].transform.position, dragged.transform.position);
         Assert.True(dragged.GetComponent<Image>().raycastTarget);
         Assert.Equal("1", Logged(slots[2].OKBtn).Trim());
+        Assert.Equal("", Logged(slots[0].OKBtn));
 
         puzzle.OKBtn();
         Assert.False(panel.activeSelf);

@@ -11,7 +11,7 @@ public class csPrefebMake : MonoBehaviour {
    public float DeadTime;
    
 	void Start () {
-   _MakePrefeb = Instantiate(MakePrefeb,this.transform.position, Quaternion.identity) as Transform;
+   _MakePrefeb = Instantiate(MakePrefeb,this.transform.position, Quaternion.identity);
    _MakePrefeb.transform.parent = this.transform;
 	}
 
@@ -28,7 +28,7 @@ public class csPrefebMake : MonoBehaviour {
       }
        else if(_MakePrefeb == false)
       {
-         _MakePrefeb = Instantiate(MakePrefeb, this.transform.position, Quaternion.identity) as Transform;
+         _MakePrefeb = Instantiate(MakePrefeb, this.transform.position, Quaternion.identity);
          _MakePrefeb.transform.parent = this.transform;
       }
       

@@ -5,8 +5,8 @@ public class Level4Complete : MonoBehaviour
     public GameObject LevelCompletePanel;
 
     public GameObject LevelCompleteBtn;
-    bool levelCounter;
-    bool levelCountersCounter;
+    bool reachedEnd;
+    bool canReportComplete;
 
 
 
@@ -14,8 +14,8 @@ public class Level4Complete : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        levelCounter = false;
-        levelCountersCounter = true;
+        reachedEnd = false;
+        canReportComplete = true;
     }
 
     private void OnTriggerEnter(Collider other)
@@ -28,15 +28,15 @@ public class Level4Complete : MonoBehaviour
                 // Saving 4 here makes the menu in levelUnlocking unlock all five slots, indices 0
                 // to 4.
                 PlayerPrefs.SetInt("ulevel", 4);
-                levelCounter = true;
+                reachedEnd = true;
 
 
-                // levelCounter was just set, so only levelCountersCounter gates this: GameComplete
+                // reachedEnd was just set, so only canReportComplete gates this: GameComplete
                 // runs at most once per Start, while the panel shows on every entry.
-                if (levelCounter && levelCountersCounter)
+                if (reachedEnd && canReportComplete)
                 {
-                    levelCounter = false;
-                    levelCountersCounter = false;
+                    reachedEnd = false;
+                    canReportComplete = false;
 
                     if (AddsManager.Instance)
                     {
@@ -51,13 +51,13 @@ public class Level4Complete : MonoBehaviour
             {
                 // Level 4 hides the button and leaves ulevel unchanged.
                 LevelCompleteBtn.SetActive(false);
-                levelCounter = true;
+                reachedEnd = true;
 
 
-                if (levelCounter && levelCountersCounter)
+                if (reachedEnd && canReportComplete)
                 {
-                    levelCounter = false;
-                    levelCountersCounter = false;
+                    reachedEnd = false;
+                    canReportComplete = false;
 
                     if (AddsManager.Instance)
                     {
